@@ -1,5 +1,7 @@
 using System;
 using System.Configuration;
+using System.Linq;
+using System.Text.RegularExpressions;
 using System.Web;
 using System.Web.Security;
 using System.Web.UI;
@@ -86,6 +88,14 @@ public class Student_StudentInformation : System.Web.UI.Page
   }
   protected void UpdateUser_Click(object sender, EventArgs e)
   {
+    if (NewPassword.Text != "" && (NewPassword.Text != NewPasswordConfirm.Text || NewPassword.Text.Length < Membership.MinRequiredPasswordLength
+      || NewPassword.Text.Count(c => !char.IsLetterOrDigit(c)) < Membership.MinRequiredNonAlphanumericCharacters
+      || !Regex.IsMatch(NewPassword.Text, Membership.PasswordStrengthRegularExpression)))
+    {
+      ErrorMessage.Text = "<div class='response-msg error ui-corner-all'><span>Error message</span>The new password is invalid.</div>";
+      ErrorMessage.Visible = true;
+      return;
+    }
     MembershipUser UserDetail = Membership.GetUser();    
     Guid UserIdValue = (Guid)UserDetail.ProviderUserKey;     
     string strConnectionString = ConfigurationManager.ConnectionStrings["DefaultConnection"].ConnectionString;
